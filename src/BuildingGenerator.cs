@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class BuildingGenerator : Building
+{
+    [SerializeField] private item generatedResource;
+
+    private void Start()
+    {
+        // Generators start their own construction timer and reach stage 1 after constructionTime.
+        upgrade();
+
+        foreach(GameObject obj in stagesObjects)
+        {
+            obj.SetActive(false);
+        }
+    }
+
+    public override void ResourceGeneration()
+    {
+        // Output is stage times modifier per tick, and no raw resource is needed.
+        GameController.instance.playerInventory.addItem(generatedResource, stage*modifier);
+    }
+}
