@@ -1,0 +1,20 @@
+// Stand-in for the Unity engine, not the engine's code: a colour.
+namespace UnityEngine;
+
+public struct Color
+{
+    public float r, g, b, a;
+
+    public Color(float r, float g, float b, float a)
+    {
+        this.r = r;
+        this.g = g;
+        this.b = b;
+        this.a = a;
+    }
+
+    public static Color red => new Color(1, 0, 0, 1);
+    public static Color white => new Color(1, 1, 1, 1);
+    public static Color yellow => new Color(1, 0.92f, 0.016f, 1);
+    public static Color clear => new Color(0, 0, 0, 0);
+}

@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine, not the engine's code: the base of events.
+namespace UnityEngine.Events;
+
+public abstract class UnityEventBase
+{
+}

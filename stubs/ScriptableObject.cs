@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine, not the engine's code: a data asset.
+namespace UnityEngine;
+
+public class ScriptableObject : Object
+{
+}
