@@ -38,8 +38,8 @@ public class BuildingPlace : MonoBehaviour
         {
             //Complete some standart operations
             GameController.instance.audio.anBuy();//Playing non error audio
-            GameController.instance.player.money += building.moneyPrice;
-            GameController.instance.player.gas += building.gasPrice;
+            GameController.instance.player.money -= building.moneyPrice;
+            GameController.instance.player.gas -= building.gasPrice;
             GameController.instance.timer.showTimer(Time.time, (Time.time + building.constructionTime), this.transform.position);//Calling timer on the screen
 
             //Spawn chosen building

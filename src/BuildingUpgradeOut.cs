@@ -84,8 +84,8 @@ public class BuildingUpgradeOut : popUp
             selectedBuilding.upgrade();
             //starting timer
             GameController.instance.timer.showTimer(Time.time, Time.time + selectedBuilding.constructionCompleteTimer, selectedBuilding.transform.position);
-            GameController.instance.player.money += cost;
-            GameController.instance.player.gas += gasCost;
+            GameController.instance.player.money -= cost;
+            GameController.instance.player.gas -= gasCost;
             hide();//Hide good look out
         }
         else
@@ -101,7 +101,7 @@ public class BuildingUpgradeOut : popUp
         if (GameController.instance.player.money >= cost / 2)
         {
             selectedBuilding.place.destroyBuilding();//Calling destravtion
-            GameController.instance.player.money += cost / 2;//Not full price
+            GameController.instance.player.money -= cost / 2;//Not full price
             // Workers return to the city pool so other buildings can hire them.
             GameController.instance.player.selectedCity.freeWorkers += selectedBuilding.workers; //Releasing workers at the impossible world
 

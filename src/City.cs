@@ -47,7 +47,7 @@ public class City : MonoBehaviour
         // Each new person is gated on one unit of money.
         if (GameController.instance.player.money >= amount)
         {
-            GameController.instance.player.money += amount;
+            GameController.instance.player.money -= amount;
             population += amount;
             freeWorkers += amount;
 

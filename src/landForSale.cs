@@ -45,8 +45,8 @@ public class landForSale : land
         priceOut.text = (price.ToString("C0"));
         confirmed = false;
 
-        // After more than 10 purchases the sale moves on to the next zone.
-        if (thisZoneLandLenght > 10 && GameController.instance.generator.zones[buyZoneId + 1] != null)
+        // After more than 10 purchases the sale moves on to the next zone, if there is one.
+        if (thisZoneLandLenght > 10 && buyZoneId + 1 < GameController.instance.generator.zones.Length)
         {
             
             buyZoneId += 1;
@@ -91,7 +91,7 @@ public class landForSale : land
                 break;
         }
 
-        GameController.instance.player.money += price;
+        GameController.instance.player.money -= price;
         thisZoneLandLenght++;
 
         GameController.instance.audio.anBuy();//Playing non error type audio
