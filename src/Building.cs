@@ -27,6 +27,12 @@ public class Building : MonoBehaviour
     {
     }
 
+    //Tap opens the upgrade menu
+    private void OnMouseDown()
+    {
+        GameController.instance.buildingUpgrades.showUpgradeInfo(this);
+    }
+
     //Moving up a level
     public void finishBuilding(int stageOfBuilding)
     {

@@ -25,6 +25,15 @@ public class BuildingPlace : MonoBehaviour
         resourceOut.text = resource.ToString("D");//Outing resources near the place
     }
 
+    //Tap on a free place opens the construction menu
+    private void OnMouseDown()
+    {
+        if (tag == "placeForBuilding")
+        {
+            GameController.instance.builder.showConstructionMenu(this);
+        }
+    }
+
     //Buiding the thing
     public void build(BuildingData building)
     {

@@ -19,6 +19,7 @@ public class City : MonoBehaviour
     private void Update()
     {
         Consume();
+        updateOut();
     }
     //If free workers is 0 text turns red
     public void updateOut()

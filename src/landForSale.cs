@@ -101,6 +101,12 @@ public class landForSale : land
 
     }
 
+    //Tap tries to buy
+    private void OnMouseDown()
+    {
+        tryToExpand();
+    }
+
     //Purchase chech function
     public void tryToExpand()
     {
