@@ -95,13 +95,9 @@ public static class Host
             {
                 shown.Add(string.Join(", ", dropdown.options.Select((option, i) => i + 1 + ") " + option)));
             }
-            if (button != null)
+            if (Engine.TakesTap(obj))
             {
-                shown.Add(button.interactable ? "[tap]" : "[locked]");
-            }
-            else if (obj.GetComponent<BuildingPlace>() != null || obj.GetComponent<Building>() != null || obj.GetComponent<landForSale>() != null)
-            {
-                shown.Add("[tap]");
+                shown.Add(button == null || button.interactable ? "[tap]" : "[locked]");
             }
             if (shown.Count > 0 || obj.GetComponent<MeshRenderer>() != null)
             {

@@ -99,6 +99,12 @@ public static class Engine
         obj.components.OfType<MonoBehaviour>().ToList().ForEach(b => Send(b, "OnMouseDown"));
     }
 
+    //A button, or an object with a script that has OnMouseDown
+    public static bool TakesTap(GameObject obj)
+    {
+        return obj.GetComponent<Button>() != null || obj.components.OfType<MonoBehaviour>().Any(b => find(b, "OnMouseDown") != null);
+    }
+
     internal static void Wake(MonoBehaviour b)
     {
         if (!b.awoken)
@@ -111,12 +117,17 @@ public static class Engine
     //Looks the message up on the class, then its base classes, private ones too
     internal static object Send(MonoBehaviour b, string message)
     {
+        return find(b, message)?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
+    }
+
+    private static MethodInfo find(MonoBehaviour b, string message)
+    {
         for (Type t = b.GetType(); t != null; t = t.BaseType)
         {
             MethodInfo method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, Type.EmptyTypes);
             if (method != null)
             {
-                return method.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
+                return method;
             }
         }
         return null;
