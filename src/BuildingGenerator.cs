@@ -6,8 +6,12 @@ public class BuildingGenerator : Building
 
     private void Start()
     {
-        // Generators start their own construction timer and reach stage 1 after constructionTime.
-        upgrade();
+        // Generators placed in the scene start their own construction timer and reach stage 1 after
+        // constructionTime; one built on a place already got its timer from build().
+        if (place == null)
+        {
+            upgrade();
+        }
 
         foreach(GameObject obj in stagesObjects)
         {

@@ -40,8 +40,12 @@ public class GameTests : SceneTest
         Assert.NotNull(Host.Find("timeLeft"));
         Building market = Get<Building>("market");
         Assert.Equal(0, market.stage);
+        //A generator built on a place runs only the timer that build starts
+        BuildingPlace outside = Get<BuildingPlace>("outsidePlace");
+        outside.build(Get<BuildingGenerator>("powerPlant").data);
         Run("wait 3.1", "tap insidePlace");
         Assert.Equal(1, market.stage);
+        Assert.Equal(1, outside.builded.GetComponent<Building>().stage);
         Assert.True(market.stagesObjects[0].activeSelf);
         Assert.Null(Host.Find("constructionMenu"));
     }
