@@ -52,7 +52,7 @@ public class Builder : popUp
     {
         // This copy is the despawn list: each reused element is removed from it, and whatever is
         // left is destroyed afterwards.
-        List<BuildingOutElement> variable = new List<BuildingOutElement>(menuElements);//Saving old objects in new list. Spawned ones will be removed and leftovers will be despawned 
+        List<BuildingOutElement> leftovers = new List<BuildingOutElement>(menuElements);//Saving old objects in new list. Spawned ones will be removed and leftovers will be despawned 
         Debug.Log(avalibleBuildings.Length + menuElements.Count);
         // Existing elements are reused in order, and new ones are spawned only when the list is
         // shorter than the available buildings.
@@ -71,14 +71,14 @@ public class Builder : popUp
             {
                 Debug.Log(menuElements[i] + " Used " + avalibleBuildings[i]);
                 menuElements[i].updateOut(avalibleBuildings[i], selectedPlace);
-                variable.Remove(menuElements[i]);
+                leftovers.Remove(menuElements[i]);
             }
         }
         // Leftovers come from a previous, longer list and are destroyed so no stale buttons
         // remain.
-        if (variable.Count > 0)
+        if (leftovers.Count > 0)
         {
-            variable.ForEach(destr);
+            leftovers.ForEach(destr);
         }
     }
 
