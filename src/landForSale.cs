@@ -62,9 +62,9 @@ public class landForSale : land
                 newZone.GetComponent<land>().landZoneId = buyZoneId;
                 newZone.GetComponent<MeshRenderer>().material = GameController.instance.generator.zones[buyZoneId].insideZoneMaterial;
                 //Set these places as a build targets
-                foreach (BuildingPlace newLand in newZone.GetComponent<land>().places)
+                foreach (BuildingPlace newPlace in newZone.GetComponent<land>().places)
                 {
-                    newLand.type = BuildingPlace.zoneType.Inside;
+                    newPlace.type = BuildingPlace.zoneType.Inside;
                 }
                 // The integer range gives -5 to 4, so about one purchase in ten also spawns cars.
                 if (Random.Range(-5, 5) == 0)
@@ -80,9 +80,9 @@ public class landForSale : land
                 newZone2.GetComponent<land>().landZoneId = buyZoneId;
                 newZone2.GetComponent<MeshRenderer>().material = GameController.instance.generator.zones[buyZoneId].outsideZoneMaterial;
                 
-                foreach (BuildingPlace newLand in newZone2.GetComponent<land>().places)
+                foreach (BuildingPlace newPlace in newZone2.GetComponent<land>().places)
                 {
-                    newLand.type = BuildingPlace.zoneType.Outside;
+                    newPlace.type = BuildingPlace.zoneType.Outside;
                 }
                 transform.position += Vector3.forward * 3;
                 break;
